@@ -28,6 +28,7 @@ public static class Program
 		game.SplashScreen = Engine.Prefab("SplashScreen");
 		game.SplashScreen.AddComponent<IntroScreenScript>().screen1 = game.SplashScreen.AddComponent<tk2dSprite>();
 		game.IntroScreen = Engine.Prefab("IntroScreen");
+		game.IntroScreen.AddComponent<IntroScreenScript>().screen1 = game.IntroScreen.AddComponent<tk2dSprite>();
 
 		game.MenuScreen = Engine.Prefab("MenuScreen");
 		MenuScreenScript menu = game.MenuScreen.AddComponent<MenuScreenScript>();

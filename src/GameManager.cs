@@ -54,7 +54,6 @@ public class GameManager : MonoBehaviour
 			Destroy (splashRef);
 
 		introRef = Instantiate(IntroScreen,Vector3.zero,Quaternion.identity)as GameObject;
-		InstantiateMenu ();
 	}
 
 	public void InstantiateMenu()
@@ -149,7 +148,7 @@ public class GameManager : MonoBehaviour
 		back.transform.parent = gameRef.transform;
 	}
 
-	void GoNext()
+	public void GoNext()
 	{
 		// Counter goes to 1 for intro, 2 for menu, and at 3 the door transition starts, which is
 		// expected to call StartGameNow.

@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Fades the intro sprite in, holds it, fades it out, then hands control back to the GameManager to
-/// move on to the menu.
+/// move on to the next stage.
 /// </summary>
 public class IntroScreenScript : MonoBehaviour 
 {
@@ -32,7 +32,7 @@ public class IntroScreenScript : MonoBehaviour
 	
 	private void DestroyThis()
 	{
-		GameManager.instance.InstantiateIntro ();
+		GameManager.instance.GoNext ();
 	}
 }
 

@@ -45,8 +45,6 @@ public class SpawnManager : MonoBehaviour
 					SpawnPrefabs(comboString.Substring(0, comboString.IndexOf(thisCombo1)-1), collisionPoint, thisAmount);
 				}
 				
-				// Only the first ordering stops the search; a match on the reversed pair keeps
-				// scanning and may spawn from more than one entry.
 				break;
 			}
 			else if(comboString.IndexOf(thisCombo2)>= 0)
@@ -60,6 +58,7 @@ public class SpawnManager : MonoBehaviour
 				{
 					SpawnPrefabs(comboString.Substring(0, comboString.IndexOf(thisCombo2)-1), collisionPoint, thisAmount);
 				}
+				break;
 			}
 		}
 	}

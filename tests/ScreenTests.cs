@@ -25,6 +25,13 @@ public class ScreenTests : SceneTest
 		Engine.Press("Space");
 		Engine.Step();
 		Assert.Null(GameObject.Find("SplashScreen(Clone)"));
+		Assert.Null(GameObject.Find("MenuScreen(Clone)"));
+		Engine.Run(1);
+		Assert.NotNull(GameObject.Find("IntroScreen(Clone)"));
+
+		Engine.Press("Space");
+		Engine.Step();
+		Assert.Null(GameObject.Find("IntroScreen(Clone)"));
 		Assert.NotNull(GameObject.Find("MenuScreen(Clone)"));
 
 		Engine.Press("Cross_P1");
@@ -58,12 +65,19 @@ public class ScreenTests : SceneTest
 		Assert.InRange(Alpha("SplashScreen(Clone)"), 0.1f, 0.9f);
 		Engine.Run(1.5f);
 		Assert.Null(GameObject.Find("SplashScreen(Clone)"));
+		Assert.Null(GameObject.Find("MenuScreen(Clone)"));
+		Engine.Run(2.5f);
+		Assert.Equal(1, Alpha("IntroScreen(Clone)"));
+		Engine.Run(6.6f);
+		Assert.Null(GameObject.Find("IntroScreen(Clone)"));
 		Assert.NotNull(GameObject.Find("MenuScreen(Clone)"));
 	}
 
 	[Fact]
 	public void MenuLogosFadeInAndTheThirdKeepsPulsing()
 	{
+		Engine.Step();
+		Engine.Press("Space");
 		Engine.Step();
 		Engine.Press("Space");
 		Engine.Run(3.02f);
